@@ -21,13 +21,13 @@ public class UTL_Scheduler : System.Web.UI.Page
     protected SqlDataSource SqlDataSource1;
     protected HtmlForm form1;
 
-    private int COSNT_SUCCEED = 0;
-    private int COSNT_FAILURE = 1;
-    private string COSNT_L1 = "1";
-    private string COSNT_L2 = "2";
-    private string COSNT_L3 = "3";
-    private string CONST_STOER_HQ = "HQ";
-    private string CONST_STOER_ST = "ST";
+    private int CONST_SUCCEED = 0;
+    private int CONST_FAILURE = 1;
+    private string CONST_L1 = "1";
+    private string CONST_L2 = "2";
+    private string CONST_L3 = "3";
+    private string CONST_STORE_HQ = "HQ";
+    private string CONST_STORE_ST = "ST";
 
     public T FindControl<T>(string id) where T : Control
     {
