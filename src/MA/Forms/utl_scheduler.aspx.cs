@@ -83,8 +83,7 @@ public class UTL_Scheduler : System.Web.UI.Page
         if (!Page.IsPostBack)            
         {
             this.Page.Title = main.SetPageTitleName();
-            DateTime _SetSatrtDate = Convert.ToDateTime(main.ISDBNULLT(Request.QueryString["Date"]));
-            ASPxScheduler1.Start = _SetSatrtDate;
+            ASPxScheduler1.Start = Convert.ToDateTime(sDate);
 
             string User_Store = main.GetUserNO_STORE(UserID);
             if (User_Store.Length == 0)
