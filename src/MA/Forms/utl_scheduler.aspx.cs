@@ -45,7 +45,7 @@ public class UTL_Scheduler : System.Web.UI.Page
                 Control descendant = startingControl.Controls[i];
                 if (descendant is T)
                 {
-                    found = startingControl.Controls[i] as T;
+                    found = descendant as T;
                     if (string.Compare(id, found.ID, true) == 0)
                     {
                         break; // EXIT FOR
